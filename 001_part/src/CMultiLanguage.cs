@@ -8,7 +8,9 @@ using System.Runtime.InteropServices;
 // CMultiLanguage Multi-language dispatch class
 //
 
-public class CMultiLanguage : IDisposable
+namespace MultiLanguage
+{
+public class CMultiLanguage4 : IDisposable
 {
 	private const ushort SUBLANG_CHINESE_TRADITIONAL = 0x01;
 	private const ushort SUBLANG_CHINESE_SIMPLIFIED = 0x02;
@@ -23,6 +25,12 @@ public class CMultiLanguage : IDisposable
 
 	[DllImport("kernel32.dll")]
 	private static extern ushort GetSystemDefaultLangID();
+
+	public CMultiLanguage4()
+	{
+		m_xmlCache = new Dictionary<string, string>();
+		SetCurLangID(GetOSLangID());
+	}
 
 	private void ReleaseDocument()
 	{
@@ -41,10 +49,6 @@ public class CMultiLanguage : IDisposable
 		return NewFont;
 	}
 	
-	/// <summary>
-	/// Lookups are cached by StringID alone, so a text cached before SetCurLangID changes the
-	/// language is still returned for that ID afterwards.
-	/// </summary>
 	public string GetStringFromXML(string StringID)
 	{
 		XmlNodeList pList;
@@ -380,6 +384,8 @@ public class CMultiLanguage : IDisposable
 		if(nLangID >= GEO_LANG_ID.lang_en && nLangID <= GEO_LANG_ID.lang_fi)
 		{
 			m_nCurLangID = nLangID;
+			m_xmlCache.Clear();
+			SetFont(nLangID);
 		}
 		return true;
 	}
@@ -657,4 +663,5 @@ public class CMultiLanguage : IDisposable
 		Dispose(true);
 		GC.SuppressFinalize(this);
 	}
+}
 }

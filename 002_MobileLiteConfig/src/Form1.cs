@@ -89,7 +89,7 @@ namespace MobileLiteConfig {
 
             var bitmap = writer.Write(lbP2P.Text);
 
-            picQRcode.Image = bitmap;
+            picQRcode.Image = new Bitmap(bitmap);
         }
 
         /// <summary>
@@ -379,7 +379,7 @@ namespace MobileLiteConfig {
             // TTL must be 1 to 10.
             if (ttl <= 0 || ttl > 10)
             {
-                tbMulticastPort.Focus();
+                tbTTL.Focus();
                 MessageBox.Show("Invalid TTL Value", "Error");
                 return;
             }

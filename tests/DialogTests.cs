@@ -151,6 +151,20 @@ public class DialogTests
     }
 
     [Fact]
+    public void Start_WithNoAdapterListed_KeepsSavedInterface() {
+        Prepare("0", Mac);
+
+        int code = Run("1", "1", form => {
+            Find<ComboBox>(form, "comboInterface").Items.Clear();
+            Click(form, "btnAppy");
+        });
+
+        Assert.Equal((int)DialogResult.OK, code);
+        Assert.Equal(Mac, Read("NvrMulticast", "interface_mac"));
+        Assert.Equal("9443", Read("ServerInfo", "p2p_port"));
+    }
+
+    [Fact]
     public void Start_RejectsBadValue_KeepsDialogOpenAndIniUntouched() {
         Prepare("1", Mac);
         byte[] before = File.ReadAllBytes(IniPath);

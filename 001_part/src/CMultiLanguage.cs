@@ -655,6 +655,10 @@ public class CMultiLanguage4 : IDisposable
 		if(disposing)
 		{
 			ReleaseDocument();
+			if(NewFont != null)
+			{
+				NewFont.Dispose();
+			}
 		}
 	}
 

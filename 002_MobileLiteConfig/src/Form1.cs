@@ -132,9 +132,9 @@ namespace MobileLiteConfig {
             string enable_p2p_str = MyIni.IniReadValue("ServerInfo", "p2p_enable");
             string p2p_port = MyIni.IniReadValue("ServerInfo", "p2p_port");
             string p2p_verify_id = MyIni.IniReadValue("ServerInfo", "p2p_verify_id");
-            // The default must match one of cbP2pPort's items ("443" or "9443"), since the list is
-            // drop-down only.
-            if (p2p_port == "") {
+            // An empty or unlisted value falls back to 443, since the list is drop-down only and
+            // holds just "443" and "9443".
+            if (!cbP2pPort.Items.Contains(p2p_port)) {
                 p2p_port = "443";
             }
             cbP2pPort.SelectedItem = p2p_port;
@@ -155,9 +155,9 @@ namespace MobileLiteConfig {
             if (p2p_id == "") {
                 p2p_id = generate_qrcode();
                 MyIni.IniWriteValue("ServerInfo", "p2p_id", p2p_id);
-                // New ids are saved with the verify flag set, so later loads check their MAC
-                // suffix.
-                MyIni.IniWriteValue("ServerInfo", "p2p_verify_id", "1");
+                // New ids that end in a MAC are saved with the verify flag set, so later loads
+                // check their MAC suffix.
+                MyIni.IniWriteValue("ServerInfo", "p2p_verify_id", (NetInfo.nai_get_mac_addr(0) == "") ? "0" : "1");
             }
             refresh_qrcode(p2p_id);
 
@@ -396,15 +396,19 @@ namespace MobileLiteConfig {
             MyIni.IniWriteValue("NvrMulticast", "port_start", muticast_port.ToString());
             MyIni.IniWriteValue("NvrMulticast", "ttl", ttl.ToString());
             Trace.WriteLine("btnAppy_Click: 9");
-            MyIni.IniWriteValue("NvrMulticast", "interface_address", ((ComboboxItem)comboInterface.SelectedItem).Value.ToString());
-            MyIni.IniWriteValue("NvrMulticast", "interface_mac", ((ComboboxItem)comboInterface.SelectedItem).mac.ToString());
+            // With no adapter listed, the saved interface is kept.
+            if (comboInterface.SelectedItem != null)
+            {
+                MyIni.IniWriteValue("NvrMulticast", "interface_address", ((ComboboxItem)comboInterface.SelectedItem).Value.ToString());
+                MyIni.IniWriteValue("NvrMulticast", "interface_mac", ((ComboboxItem)comboInterface.SelectedItem).mac.ToString());
+            }
             MyIni.IniWriteValue("ServerInfo", "svrPort", server_port.ToString());
             MyIni.IniWriteValue("ServerInfo", "p2p_enable", enable_p2p.ToString());
             // Normally set during load. This covers an id that is still empty.
             if (p2p_id == "") {
                 p2p_id = generate_qrcode();
                 MyIni.IniWriteValue("ServerInfo", "p2p_id", p2p_id);
-                MyIni.IniWriteValue("ServerInfo", "p2p_verify_id", "1");
+                MyIni.IniWriteValue("ServerInfo", "p2p_verify_id", (NetInfo.nai_get_mac_addr(0) == "") ? "0" : "1");
             }
             string muticast_p2p_port = cbP2pPort.SelectedItem.ToString();
             MyIni.IniWriteValue("ServerInfo", "p2p_port", muticast_p2p_port);
@@ -438,7 +442,7 @@ namespace MobileLiteConfig {
             Ini.IniFile MyIni = new Ini.IniFile(m_gv_folder + "\\GeoRSW.ini");
             p2p_id = generate_qrcode();
             MyIni.IniWriteValue("ServerInfo", "p2p_id", p2p_id);
-            MyIni.IniWriteValue("ServerInfo", "p2p_verify_id", "1");
+            MyIni.IniWriteValue("ServerInfo", "p2p_verify_id", (NetInfo.nai_get_mac_addr(0) == "") ? "0" : "1");
             refresh_qrcode(p2p_id);
         }
     }

@@ -61,7 +61,6 @@ public class CMultiLanguage4 : IDisposable
 		XmlElement pLangElement;
 		XmlElement pEnElement;
 		pEnElement = null;
-		pList = null;
 		pLangElement = null;
 		
 		//XML document did not open
@@ -395,7 +394,7 @@ public class CMultiLanguage4 : IDisposable
 		GEO_LANG_ID nLangID;
 		UInt16 nLang;
 		UInt16 nMain, nSub;
-		nLang = (UInt16)GetSystemDefaultLangID();
+		nLang = GetSystemDefaultLangID();
 		// The low 10 bits hold the primary language and the high 6 bits the sublanguage. For
 		// example, 0x0804 gives nMain 0x004 and nSub 0x02 (Simplified Chinese), and 0x0404 gives
 		// nSub 0x01 (Traditional Chinese).
@@ -593,7 +592,6 @@ public class CMultiLanguage4 : IDisposable
 		XmlNodeList pLangList;
 		pLangList = null;
 		XmlElement pLangElement;
-		pList = null;
 		
 		//XML document did not open
 		if(bOpenOK == false)

@@ -18,7 +18,7 @@ namespace MobileLiteConfig {
     public partial class Form1 : Form {
         string m_gv_folder;
         bool m_normal_exit;
-        bool m_normal_exit2;
+        bool m_stop_exit;
         CMultiLanguage4 m_lang;
         bool m_inited;
         string m_str_only_h264;
@@ -59,8 +59,7 @@ namespace MobileLiteConfig {
             {
                 return (null);
             }
-            Assembly MyAssembly = Assembly.LoadFrom(filenamePath);
-            return MyAssembly;
+            return Assembly.LoadFrom(filenamePath);
         }
 
         void after_enable_multicast_changed(bool enable)
@@ -106,13 +105,13 @@ namespace MobileLiteConfig {
                 return id.ToString();
             }
 
-            string tmp = id.ToString();
-            string zz = tmp.Substring(tmp.Length - 12);
+            string qrcode = id.ToString();
+            string last_group = qrcode.Substring(qrcode.Length - 12);
             // The last group is the only dash-free 12-character run in the GUID, so Replace
             // matches exactly once.
-            tmp = tmp.Replace(zz, mac);
+            qrcode = qrcode.Replace(last_group, mac);
                                                        
-            return tmp;
+            return qrcode;
         }
 
         private void Form1_Load(object sender, EventArgs e) {
@@ -123,7 +122,6 @@ namespace MobileLiteConfig {
             bool bCreateNew = false;
             Mutex sapMutex = new Mutex(false, "Global\\YDvrRtspSvrMutex", out bCreateNew);
             sapMutex.Close();
-            sapMutex = null;
 
 
             Ini.IniFile MyIni = new Ini.IniFile(m_gv_folder + "\\GeoRSW.ini");
@@ -229,10 +227,9 @@ namespace MobileLiteConfig {
                             int index = comboInterface.Items.Add(item);
                             // interface_mac is saved from the same PhysicalAddress.ToString()
                             // form, so an exact string match finds the saved adapter.
-                            if (item.mac.ToString() == muticast_interface_mac)
+                            if (item.mac == muticast_interface_mac)
                             {
                                 comboInterface.SelectedIndex = index;
-                                string address = ip.Address.ToString();
                             }
                         }
                     }
@@ -305,7 +302,7 @@ namespace MobileLiteConfig {
                 {
                     return;
                 }
-                m_normal_exit2 = true;
+                m_stop_exit = true;
                 // Form1_FormClosing turns these flags into the DialogResult: OK for save, Abort
                 // for stop. With neither set, the close keeps its own result.
                 m_normal_exit = false;
@@ -400,7 +397,7 @@ namespace MobileLiteConfig {
             if (comboInterface.SelectedItem != null)
             {
                 MyIni.IniWriteValue("NvrMulticast", "interface_address", ((ComboboxItem)comboInterface.SelectedItem).Value.ToString());
-                MyIni.IniWriteValue("NvrMulticast", "interface_mac", ((ComboboxItem)comboInterface.SelectedItem).mac.ToString());
+                MyIni.IniWriteValue("NvrMulticast", "interface_mac", ((ComboboxItem)comboInterface.SelectedItem).mac);
             }
             MyIni.IniWriteValue("ServerInfo", "svrPort", server_port.ToString());
             MyIni.IniWriteValue("ServerInfo", "p2p_enable", enable_p2p.ToString());
@@ -410,11 +407,11 @@ namespace MobileLiteConfig {
                 MyIni.IniWriteValue("ServerInfo", "p2p_id", p2p_id);
                 MyIni.IniWriteValue("ServerInfo", "p2p_verify_id", (NetInfo.nai_get_mac_addr(0) == "") ? "0" : "1");
             }
-            string muticast_p2p_port = cbP2pPort.SelectedItem.ToString();
-            MyIni.IniWriteValue("ServerInfo", "p2p_port", muticast_p2p_port);
+            string p2p_port = cbP2pPort.SelectedItem.ToString();
+            MyIni.IniWriteValue("ServerInfo", "p2p_port", p2p_port);
             Trace.WriteLine("btnAppy_Click: 10");
             m_normal_exit = true;
-            m_normal_exit2 = false;
+            m_stop_exit = false;
             this.DialogResult = DialogResult.OK;
             this.Close();
         }
@@ -431,7 +428,7 @@ namespace MobileLiteConfig {
         private void Form1_FormClosing(object sender, FormClosingEventArgs e) {
             if (m_normal_exit) {
                 this.DialogResult = DialogResult.OK;
-            } else if (m_normal_exit2) {
+            } else if (m_stop_exit) {
                 this.DialogResult = DialogResult.Abort;
             }
         }
